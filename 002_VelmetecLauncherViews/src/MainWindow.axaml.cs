@@ -1,6 +1,7 @@
 using Avalonia.Controls;
 using Avalonia.Input;
 using Avalonia.Reactive;
+using Velmetec.Launcher.Models.Utils;
 using Velmetec.Launcher.ViewModels;
 using Velmetec.Launcher.Views.Abstract;
 
@@ -16,7 +17,7 @@ internal partial class MainWindow : WindowEx<MainWindowViewModel>
         InitializeComponent();
         // Receives every PointerPressed raised anywhere in the app, not only in this window; Item2
         // holds the event args.
-        PointerPressedEvent.Raised.Subscribe(args =>
+        PointerPressedEvent.Raised.Subscribe(new AnonymousObserver<(object, Avalonia.Interactivity.RoutedEventArgs)>(args =>
         {
             if (args.Item2 is PointerPressedEventArgs
                 {
@@ -38,6 +39,6 @@ internal partial class MainWindow : WindowEx<MainWindowViewModel>
                     args.Item2.Handled = true;
                 }
             }
-        });
+        }));
     }
 }

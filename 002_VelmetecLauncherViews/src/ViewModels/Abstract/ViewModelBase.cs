@@ -1,0 +1,5 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace Velmetec.Launcher.ViewModels.Abstract;
+
+public abstract class ViewModelBase : ObservableObject;
