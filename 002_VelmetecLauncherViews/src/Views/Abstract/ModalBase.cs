@@ -9,6 +9,8 @@ namespace Velmetec.Launcher.Views.Abstract;
 /// </summary>
 public abstract class ModalBase : Window
 {
+    protected ModalBase() => WindowStartupLocation = WindowStartupLocation.CenterOwner;
+
     protected override Type StyleKeyOverride => typeof(Window);
 
     protected override void OnDataContextChanged(EventArgs e)
