@@ -38,9 +38,11 @@ internal static class TestApp
         File.WriteAllText(xdgOpen, $"#!/bin/sh\necho \"$1\" >> '{Opened}'\n");
         File.SetUnixFileMode(xdgOpen, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
         Environment.SetEnvironmentVariable("PATH", $"{Path.GetDirectoryName(xdgOpen)}:{Environment.GetEnvironmentVariable("PATH")}");
-        AppBuilder builder = AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
-        // The test session sets the App up without a lifetime; the launcher runs with the desktop's.
-        typeof(AppBuilder).GetField("_lifetime", BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(builder, new ClassicDesktopStyleApplicationLifetime());
+        AppBuilder builder = AppBuilder.Configure<App>().UseSkia().UseHeadless(new AvaloniaHeadlessPlatformOptions { UseHeadlessDrawing = false });
+        // The test session sets the App up without a lifetime; the launcher runs with the desktop's, which here outlives
+        // its windows.
+        ClassicDesktopStyleApplicationLifetime lifetime = new() { ShutdownMode = ShutdownMode.OnExplicitShutdown };
+        typeof(AppBuilder).GetField("_lifetime", BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(builder, lifetime);
         return builder;
     }
 
