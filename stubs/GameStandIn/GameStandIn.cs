@@ -1,6 +1,6 @@
 // Stand-in for the plug-in's host: BepInEx (BepInPlugin, BaseUnityPlugin with its Logger), UnityEngine
 // (MonoBehaviour, Time.unscaledTime) and the game's Player, uGUI_MainMenu and WaitScreen, with only the members the
-// plug-in uses. The host's stand-in (003_ReShadeGameOnly/example) sets them as the game would.
+// plug-in uses. The host's stand-in (ReShadeGameOnly/example) sets them as the game would.
 using System;
 
 namespace BepInEx
