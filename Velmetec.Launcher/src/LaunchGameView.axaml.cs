@@ -1,9 +1,5 @@
-using Velmetec.Launcher.Models.Utils;
 using Velmetec.Launcher.Views.Abstract;
-using Avalonia.Controls;
-using CommunityToolkit.Mvvm.Input;
 using Velmetec.Launcher.ViewModels;
-using Avalonia.Markup.Xaml;
 
 namespace Velmetec.Launcher.Views;
 

@@ -1,16 +1,5 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
-using Avalonia;
-using Avalonia.Controls;
-using Avalonia.Controls.Notifications;
-using Avalonia.Input;
-using Avalonia.Layout;
-using Avalonia.Markup.Xaml;
-using Avalonia.Markup.Xaml.Styling;
-using Avalonia.Media;
-using Velmetec.Launcher.Models.Controls;
-using Velmetec.Launcher.Models.Design;
-using Velmetec.Launcher.Models.Utils;
 using Velmetec.Launcher.ViewModels;
 using Velmetec.Launcher.Views.Abstract;
 
